@@ -130,11 +130,7 @@ namespace Obsalin
         {
             if (!string.IsNullOrEmpty(Session.Cfg.FilterUrls))
             {
-                var str = Session.Cfg.FilterUrls;
-                var sep = Module1.SERT("﹉", 880016949);
-                var so = StringSplitOptions.None;
-                var e = str.Split(sep, so);
-                Browser.InitFilterUrl(e, CoreWebView2WebResourceContext.All);
+                Browser.InitFilterUrl(Session.Cfg.FilterUrls.Split(Module1.SERT("﹉", 880016949), StringSplitOptions.None), CoreWebView2WebResourceContext.All);
             }
         }
         private void ResetToIdle()
@@ -161,8 +157,7 @@ namespace Obsalin
 
         private void StepProgress()
         {
-            int n = Progres.Value + 1;
-            Progres.Value = n;
+            Progres.Value++;
         }
     }
 }
