@@ -2,7 +2,6 @@ using AngleSharp.Dom;
 using AngleSharp.Html.Parser;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
-using Serenity;
 using System;
 using System.ComponentModel;
 using System.IO;
